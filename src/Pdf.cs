@@ -1,0 +1,656 @@
+using iText.IO.Font;
+using iText.IO.Image;
+using iText.Kernel.Colors;
+using iText.Kernel.Font;
+using iText.Kernel.Geom;
+using iText.Kernel.Pdf;
+using iText.Layout;
+using iText.Layout.Borders;
+using iText.Layout.Element;
+using iText.Layout.Properties;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using HorizontalAlignment = iText.Layout.Properties.HorizontalAlignment;
+using Path = System.IO.Path;
+
+namespace Wochenplan
+{
+    public class Pdf
+    {
+        private Configuration m_Configuration;
+        private JSONWochenplan m_Wochenplan;
+
+        /// <summary>
+        /// Builds the PDF in memory and returns its bytes. One page is created per pupil group
+        /// marked for printing. Unknown formats fall back to A4 portrait.
+        /// </summary>
+        public byte[] C2PDF(JSONProfil Profile, JSONWochenplan Wochenplan, Configuration Configuration)
+        {
+            m_Configuration = Configuration;
+            m_Wochenplan = Wochenplan;
+
+            using (MemoryStream target = new MemoryStream())
+            using (PdfWriter writer = new PdfWriter(target))
+            using (PdfDocument pdfDocument = new PdfDocument(writer))
+            {
+                Document document;
+
+                switch (Profile.Format)
+                {
+                    case "A4hoch":
+                        document = new Document(pdfDocument, PageSize.A4);
+                        break;
+
+                    case "A4quer":
+                        document = new Document(pdfDocument, PageSize.A4.Rotate());
+                        break;
+
+                    case "A5hoch":
+                        document = new Document(pdfDocument, PageSize.A5);
+                        break;
+
+                    case "A5quer":
+                        document = new Document(pdfDocument, PageSize.A5.Rotate());
+                        break;
+
+                    default:
+                        document = new Document(pdfDocument, PageSize.A4);
+                        break;
+                }
+
+                document.SetMargins(20, 20, 20, 20);
+
+                // Show below 1 produces a PDF that holds only this notice.
+                if (Profile.Show < 1)
+                {
+                    document.Add(new Paragraph().Add(new Text("Keine Spalten zur Ausgabe vorgesehen!").SetFontSize(18)));
+                    document.Add(new Paragraph().Add(new Text("(\"Einstellungen\" -> \"Spalte anzeigen\")").SetFontSize(18)));
+                }
+                else if (!Profile.Niveau[0].Print && !Profile.Niveau[1].Print && !Profile.Niveau[2].Print)
+                {
+                    document.Add(new Paragraph().Add(new Text("Keine Schülergruppe zur Ausgabe vorgesehen!").SetFontSize(18)));
+                    document.Add(new Paragraph().Add(new Text("(\"Einstellungen\" -> \"Schülergruppe 1/2/3\") -> Haken bei \"drucken\"").SetFontSize(18)));
+                }
+                else
+                {
+                    // A page break is added only when another group follows, so the document never
+                    // ends with an empty page.
+                    if (Profile.Niveau[0].Print)
+                    {
+                        // If any group fails, the whole result is an empty array. No partial PDF
+                        // is returned.
+                        if (!AddPage(Profile, document, 1)) return new byte[0];
+                        if (Profile.Niveau[1].Print || Profile.Niveau[2].Print) { document.Add(new AreaBreak(iText.Layout.Properties.AreaBreakType.NEXT_PAGE)); }
+                    }
+
+                    if (Profile.Niveau[1].Print)
+                    {
+                        if (!AddPage(Profile, document, 2)) return new byte[0];
+                        if (Profile.Niveau[2].Print) { document.Add(new AreaBreak(iText.Layout.Properties.AreaBreakType.NEXT_PAGE)); }
+                    }
+
+                    if (Profile.Niveau[2].Print)
+                    {
+                        if (!AddPage(Profile, document, 3)) return new byte[0];
+                    }
+                }
+
+                // The document must be closed before the stream is read. Only then has the writer
+                // flushed all pages into target.
+                document.Close();
+
+                return target.ToArray();
+            }
+        }
+
+        private int mm2px(int mm)
+        {
+            // Converts millimetres to PDF points (72 per inch, 0.0393701 inch per mm) and
+            // truncates. Example: 50 mm gives 50 * 72 * 0.0393701 = 141.73, returned as 141.
+            return (int)(mm * 72 * 0.0393701);
+        }
+
+        /// <summary>
+        /// Adds one complete page for the given pupil group (1 to 3). Problems are shown in a
+        /// message box and logged, and the method then returns false.
+        /// </summary>
+        private bool AddPage(JSONProfil Profile, Document Document, int Niveau)
+        {
+            Cell cell;
+            Point symbolSize = new Point(20, 20);
+            iText.Layout.Element.Image image;
+            PdfFont font;
+            string date = string.Empty;
+            int num = 0;
+
+            try
+            {
+                if (Profile == null)
+                {
+                    Tools.Journalize("AddPage() Profile=null");
+                    MessageBox.Show("Es wurde kein Profil gewählt. Im Profil werden die Druckeinstellungen beschrieben. Daher kann ohne Profil nicht gedruckt werden", "Problem:", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return false;
+                }
+                if (string.IsNullOrEmpty(Profile.FontName))
+                {
+                    Tools.Journalize("AddPage() Font=null, Schriftart '" + Profile.FontName + "'");
+                    MessageBox.Show("Im Profil wurde keine Schriftart angegeben. Bitte wählen Sie eine Schriftart.", "Problem:", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return false;
+                }
+                switch (Profile.FontName)
+                {
+                    case "CourierNew":
+                        font = PdfFontFactory.CreateRegisteredFont("COURIER");
+                        break;
+
+                    case "Times":
+                        font = PdfFontFactory.CreateRegisteredFont("TIMES_ROMAN");
+                        if (font == null) font = PdfFontFactory.CreateRegisteredFont("Times");
+                        break;
+
+                    case "Helvetica":
+                        font = PdfFontFactory.CreateRegisteredFont("HELVETICA");
+                        break;
+
+                    default:
+                        // For any other font name, the font file from the system font folder is
+                        // loaded with Windows-1250 encoding and embedded in the PDF.
+                        font = PdfFontFactory.CreateFont(System.IO.Path.Combine(m_Configuration.SystemFontPath, Profile.FontFile), "Windows-1250", true);
+                        break;
+                }
+
+                if (font == null)
+                {
+                    Tools.Journalize("AddPage() Font=null, Schriftart '" + Profile.FontName + "'");
+                    MessageBox.Show("Es gibt Probleme mit der gewählten Schriftart '" + Profile.FontName + "'. Die Windows Schriftart Datei konnte nicht gefunden werden oder ist beschädigt. Bitte wählen Sie eine andere Schriftart oder reparieren Sie die Installation.", "Problem:", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return false;
+                }
+
+                // Font, style and size are set on the shared Document, so they still apply when
+                // the following groups are added. Bold or italic, once set, is never reset here.
+                Document.SetFont(font);
+                if (Profile.FontIsBold) Document.SetBold();
+                if (Profile.FontIsItalic) Document.SetItalic();
+                Document.SetFontSize(Profile.FontSize);
+
+                // Counts the contents of this group that have extra text. This decides whether the
+                // extra column is shown.
+                foreach (JSONLernbereich Contents in m_Wochenplan.Lernbereich)
+                {
+                    foreach (JSONLerninhalt Content in Contents.Inhalt.Where(L => L.IsNiveau(Niveau)).ToList())
+                    {
+                        if (!string.IsNullOrEmpty(Content.Extra.Text))
+                        {
+                            num++;
+                        }
+                    }
+                }
+                // This switches off ShowExtra on the Profile object itself. The column therefore
+                // also stays hidden for the groups printed after this one.
+                if (Profile.ShowExtra && num < 1) Profile.ShowExtra = false;
+
+                // The relative widths here must stay in the same order as the header cells and the
+                // row cells below. Otherwise the contents land under the wrong headings. Example:
+                // only Aufgaben and Kontrolle selected gives widths 5 : 1.25.
+                List<float> Dimensions1 = new List<float>();
+                if (Profile.ShowLernbereich) Dimensions1.Add(1.5f);
+                if (Profile.ShowMedium) Dimensions1.Add(1f);
+                if (Profile.ShowAufgaben) Dimensions1.Add(5f);
+                if (Profile.ShowSozform) Dimensions1.Add(1f);
+                if (Profile.ShowExtra) Dimensions1.Add(1f);
+                if (Profile.ShowKontrolle) Dimensions1.Add(1.25f);
+
+                // The date range is printed only if both dates are set. Otherwise the centre
+                // header cell stays empty.
+                if (m_Wochenplan.From > DateTime.MinValue && m_Wochenplan.Till > DateTime.MinValue)
+                {
+                    date = string.Format("vom {0} bis {1}", m_Wochenplan.From.Date.ToString("dd.MM."), m_Wochenplan.Till.Date.ToString("dd.MM.yy"));
+                }
+
+                // The header row has three columns: title, date, and logo or image. Each branch
+                // below adds exactly one third cell, so the row is always complete.
+                Table table = new Table(3);
+                table.SetBorder(Border.NO_BORDER);
+                table.SetWidth(UnitValue.CreatePercentValue(100));
+
+                table.AddHeaderCell(new Cell()
+                                   .Add(new Paragraph()
+                                   .Add(new Text(m_Wochenplan.Titel).SetFont(font).SetFontSize(18))).SetVerticalAlignment(iText.Layout.Properties.VerticalAlignment.MIDDLE)
+                                   .SetBorder(Border.NO_BORDER));
+                table.AddHeaderCell(new Cell()
+                                   .Add(new Paragraph()
+                                   .Add(new Text(date).SetFontSize(12))).SetVerticalAlignment(VerticalAlignment.MIDDLE).SetHorizontalAlignment(HorizontalAlignment.CENTER)
+                                   .SetBorder(Border.NO_BORDER));
+
+                // A profile logo that exists on disk takes precedence over the first image of the
+                // plan.
+                if (Profile.Logo != null && File.Exists(Profile.Logo.Dateiname))
+                {
+                    System.Drawing.Image img = System.Drawing.Image.FromFile(Profile.Logo.Dateiname);
+
+                    table.AddHeaderCell(new Cell()
+                                       .Add(new iText.Layout.Element.Image(ImageDataFactory.Create(img, System.Drawing.Color.White)).ScaleToFit(100, 50).SetHorizontalAlignment(HorizontalAlignment.RIGHT))
+                                       .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                       .SetBorder(Border.NO_BORDER));
+                }
+                else if (m_Wochenplan.Bild.Count > 0)
+                {
+                    // Only the first plan image is used here, scaled to its stored size in
+                    // millimetres.
+                    if (File.Exists(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[0].Dateiname)))
+                    {
+                        System.Drawing.Image img = System.Drawing.Image.FromFile(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[0].Dateiname));
+
+                        table.AddHeaderCell(new Cell()
+                                           .Add(new iText.Layout.Element.Image(ImageDataFactory.Create(img, System.Drawing.Color.White)).ScaleToFit(mm2px(m_Wochenplan.Bild[0].Groesse.Width), mm2px(m_Wochenplan.Bild[0].Groesse.Height)).SetHorizontalAlignment(HorizontalAlignment.RIGHT))
+                                           .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                           .SetBorder(Border.NO_BORDER));
+                    }
+                    else
+                    {
+                        // A missing image file is shown as red text in the header instead of
+                        // stopping the PDF.
+                        table.AddHeaderCell(new Cell()
+                                           .Add(new Paragraph()
+                                           .Add(new Text("File not found (" + m_Wochenplan.Bild[0].Dateiname + ")").SetFont(font).SetFontSize(18).SetFontColor(ColorConstants.RED))));
+
+                    }
+                }
+                else
+                {
+                    table.AddHeaderCell(new Cell()
+                                       .Add(new Paragraph())
+                                       .SetBorder(Border.NO_BORDER));
+                }
+                Document.Add(table);
+
+                table = new Table(new float[] { 1, 2 });
+                table.SetFixedLayout();
+                table.SetWidth(UnitValue.CreatePercentValue(100));
+                // Niveau runs from 1 to 3, while the array is indexed from 0.
+                table.AddHeaderCell(GetImgText(Profile.Niveau[Niveau - 1].Symbol1, 40, 40, Profile.Niveau[Niveau - 1].Text, font, 14));
+                table.AddHeaderCell(new Cell()
+                                   .Add(new Paragraph(m_Wochenplan.NameOrFreetext).SetFont(font))
+                                   .SetVerticalAlignment(VerticalAlignment.MIDDLE));
+                Document.Add(table);
+
+                table = new Table(Dimensions1.ToArray());
+                table.SetFixedLayout();
+                table.SetWidth(UnitValue.CreatePercentValue(100));
+                if (Profile.ShowLernbereich)
+                {
+                    // With LabelLernbereich null, no header cell is added for this column, even
+                    // though its width is still counted above.
+                    if (Profile.LabelLernbereich == null)
+                    {
+                        Document.Add(new Paragraph().Add(new Text("Kein Lernbereich - Überschrift zur Ausgabe vorgesehen!").SetFontSize(18)));
+                    }
+                    else
+                    {
+                        table.AddHeaderCell(new Cell()
+                                           .Add(new Paragraph(Profile.LabelLernbereich ?? "Lernbereich").SetFont(font))
+                                           .SetVerticalAlignment(VerticalAlignment.MIDDLE).SetHorizontalAlignment(HorizontalAlignment.CENTER)
+                                           .SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
+                    }
+                }
+                if (Profile.ShowMedium)
+                {
+                    table.AddHeaderCell(new Cell()
+                                       .Add(new Paragraph(Profile.LabelMedium ?? "Medium").SetFont(font))
+                                       .SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
+                }
+                if (Profile.ShowAufgaben)
+                {
+                    table.AddHeaderCell(new Cell()
+                                       .Add(new Paragraph(Profile.LabelAufgaben ?? "Aufgaben").SetFont(font))
+                                       .SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
+                }
+                if (Profile.ShowSozform)
+                {
+                    table.AddHeaderCell(new Cell()
+                                       .Add(new Paragraph(Profile.LabelSozform ?? "Soz.Form").SetFont(font))
+                                       .SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
+                }
+                if (Profile.ShowExtra)
+                {
+                    table.AddHeaderCell(new Cell()
+                                       .Add(new Paragraph(Profile.LabelExtra ?? "Xtra").SetFont(font))
+                                       .SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
+                }
+                if (Profile.ShowKontrolle)
+                {
+                    table.AddHeaderCell(new Cell()
+                                       .Add(new Paragraph(Profile.LabelKontrolle ?? "Kontrolle").SetFont(font))
+                                       .SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
+                }
+
+                int i = 0;
+                foreach (JSONLernbereich Contents in m_Wochenplan.Lernbereich)
+                {
+                    // The learning-area cell spans as many rows as this area has contents for the
+                    // selected group. It must be added to the table exactly once, before the first
+                    // such row.
+                    cell = new Cell(Contents.Inhalt.Where(L => L.IsNiveau(Niveau)).Count(), 1)
+                                       .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                       .SetHorizontalAlignment(HorizontalAlignment.CENTER);
+
+                    if (Contents.Symbol1 != KnownImage.None)
+                    {
+                        cell.Add(GetPDFImage(Contents.Symbol1, symbolSize)
+                                .SetHorizontalAlignment(HorizontalAlignment.CENTER))
+                            .SetWidth(UnitValue.CreatePercentValue(100))
+                            .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                            .SetHorizontalAlignment(HorizontalAlignment.CENTER);
+                    }
+
+                    if (!string.IsNullOrEmpty(Contents.Text))
+                    {
+                        cell.Add(new Paragraph(Contents.Text).SetFont(font).SetTextAlignment(TextAlignment.CENTER).SetWidth(UnitValue.CreatePercentValue(100))
+                                .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                .SetHorizontalAlignment(HorizontalAlignment.CENTER));
+                    }
+
+
+                    foreach (JSONLerninhalt Content in Contents.Inhalt)
+                    {
+                        if (!Content.IsNiveau(Niveau)) continue;
+
+                        // The spanning cell is added only on the first matching content.
+                        // Afterwards cell is set to null, so the following rows of the same area
+                        // skip this column.
+                        if (Profile.ShowLernbereich && cell != null)
+                        {
+                            table.AddCell(cell);
+                        }
+
+                        // i counts task rows across all learning areas on this page. With
+                        // numbering switched on, it becomes the task number shown in
+                        // AufgabenZelle.
+                        i++;
+
+                        if (Profile.ShowMedium)
+                        {
+                            cell = new Cell().SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                             .SetHorizontalAlignment(HorizontalAlignment.CENTER)
+                                             .SetHeight((float)symbolSize.y).SetWidth(UnitValue.CreatePercentValue(100));
+                            table.AddCell(cell);
+                            image = GetPDFImage(Content.Medium.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER);
+                            cell.Add(image);
+                        }
+                        if (Profile.ShowAufgaben)
+                        {
+                            table.AddCell(AufgabenZelle(i, Content, Profile, font));
+                        }
+                        if (Profile.ShowSozform)
+                        {
+                            table.AddCell(new Cell().Add(GetPDFImage(Content.Sozialform.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))
+                                                    .SetHeight((float)symbolSize.y)
+                                                    .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                                    .SetHorizontalAlignment(HorizontalAlignment.CENTER));
+                        }
+                        if (Profile.ShowExtra)
+                        {
+                            table.AddCell(new Cell().Add(new Paragraph().Add(new Text(string.Format("{0}", Content.Extra.Text))).SetFont(font))
+                                                    .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                                    .SetHorizontalAlignment(HorizontalAlignment.CENTER));
+                        }
+                        if (Profile.ShowKontrolle)
+                        {
+                            table.AddCell(new Cell().Add(new Paragraph().SetWidth(UnitValue.CreatePercentValue(100))
+                                                        .SetHeight((float)symbolSize.y)
+                                                        .Add(GetPDFImage(Content.Kontrolle.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))
+                                                        .Add(GetPDFImage(Content.Kontrolle.Symbol2, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))).SetFont(font)
+                                                    .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                                    .SetHorizontalAlignment(HorizontalAlignment.CENTER));
+                        }
+
+                        // Damit bei der Fachbereich-Zeile nicht unnötig was angelegt wird
+                        cell = null;
+                    }
+                }
+
+                Document.Add(table);
+
+                if (!string.IsNullOrEmpty(m_Wochenplan.Text))
+                {
+                    table = new Table(1);
+                    table.SetFixedLayout();
+                    table.SetWidth(UnitValue.CreatePercentValue(100));
+                    table.AddCell(new Cell()
+                                 .Add(new Paragraph()
+                                 .Add(new Text(m_Wochenplan.Text).SetFont(font))
+                                 .SetWidth(UnitValue.CreatePercentValue(100)))
+                                 .SetVerticalAlignment(VerticalAlignment.TOP)
+                                 .SetHorizontalAlignment(HorizontalAlignment.LEFT));
+
+                    Document.Add(table);
+                }
+            }
+
+            catch (Exception ex)
+            {
+                MessageBox.Show("Aus dem Wochenplan konnte kein pdf erstellt werden.", "Problem:", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                Tools.Journalize(ex);
+                return false;
+            }
+
+            return true;
+        }
+
+
+        private iText.Layout.Element.Table GetImgText(KnownImage Img, int Width, int Height, string Text, PdfFont Font, int Size)
+        {
+            iText.Layout.Element.Table oTableWicht = new iText.Layout.Element.Table(2);
+            // Any exception is swallowed here, and the table is returned with whatever cells were
+            // added before it.
+            try
+            {
+                oTableWicht.SetAutoLayout();
+                oTableWicht.SetWidth(UnitValue.CreatePercentValue(100));
+
+                oTableWicht.AddHeaderCell(new Cell()
+                                         .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                         .Add(GetPDFImage(Img).ScaleToFit(Width, Height))
+                                         .SetBorder(Border.NO_BORDER)
+                                         .SetWidth(UnitValue.CreatePointValue(Width + 3)));
+
+                oTableWicht.AddHeaderCell(new Cell().Add(new Paragraph()
+                                         .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                         .Add(new Text(Text)
+                                         .SetFont(Font)
+                                         .SetFontSize(Size)))
+                                         .SetBorder(Border.NO_BORDER)
+                                         .SetVerticalAlignment(VerticalAlignment.MIDDLE));
+            }
+
+            catch { }
+            return oTableWicht;
+        }
+
+        private iText.Layout.Element.Image GetPDFImage(KnownImage Image, Point Size = null)
+        {
+            // Without a size, images are scaled to 10 x 10 points.
+            if (Size == null) Size = new Point(10, 10);
+
+            iText.Layout.Element.Image img;
+
+            // KnownImage.None still returns an image: the Leerraum icon scaled to 1 x 1 point, so
+            // callers can add it without checking. Imgfile must therefore hold Leerraum as well as
+            // Unknown.
+            if (Image == KnownImage.None)
+            {
+                img = new iText.Layout.Element.Image(ImageDataFactory.Create(Path.Combine(m_Configuration.IconPath, m_Configuration.Imgfile[KnownImage.Leerraum])));
+                img.ScaleAbsolute(1, 1);
+            }
+            else if (m_Configuration.Imgfile.ContainsKey(Image))
+            {
+                img = new iText.Layout.Element.Image(ImageDataFactory.Create(Path.Combine(m_Configuration.IconPath, m_Configuration.Imgfile[Image])));
+                img.ScaleAbsolute((float)Size.x, (float)Size.y);
+            }
+            else
+            {
+                img = new iText.Layout.Element.Image(ImageDataFactory.Create(Path.Combine(m_Configuration.IconPath, m_Configuration.Imgfile[KnownImage.Unknown])));
+                img.ScaleAbsolute((float)Size.x, (float)Size.y);
+            }
+            return img;
+        }
+
+        /// <summary>
+        /// Builds the task cell. Tokens in square brackets inside the task text become star, box,
+        /// circle or plan images; everything else is printed as text.
+        /// </summary>
+        private Cell AufgabenZelle(int Line, JSONLerninhalt InhaltNode, JSONProfil Profile, PdfFont Font)
+        {
+            Point symbolSize = new Point(20, 20);
+
+            Cell Zelle;
+            string[] Zeilen;
+
+            if (Profile.AufgabenDurchnummerieren)
+            {
+                Zeilen = (string.Format("{0}. {1}", Line, InhaltNode.Aufgabe.Text)).Replace("\r\n", "\n").Split('\n');
+            }
+            else
+            {
+                Zeilen = InhaltNode.Aufgabe.Text.Replace("\r\n", "\n").Split('\n');
+            }
+
+            // Each task line is wrapped as "\0" + line + "\r\n" so that line breaks survive once
+            // the text is cut into pieces below.
+            StringBuilder oUmgedreht = new StringBuilder();
+
+            foreach (string sZeile in Zeilen)
+            {
+                oUmgedreht.Append("\0");
+                oUmgedreht.Append(sZeile);
+                oUmgedreht.Append("\r\n");
+            }
+            // Puts a "\a" before every "[" and after every "]", then splits on it, so each
+            // bracketed token becomes its own piece. Example: "Lies [*] genau" gives "\0Lies ",
+            // "[*]" and " genau\r\n".
+            Zeilen = oUmgedreht.ToString().Replace("[", "\a[").Replace("]", "]\a").Split('\a');
+
+            Zelle = new Cell();
+            Zelle = Zelle.SetVerticalAlignment(VerticalAlignment.MIDDLE).SetHorizontalAlignment(HorizontalAlignment.CENTER);
+            // The inner table gets a second column only when the task has a symbol. The symbol
+            // cell is then the first header cell.
+            Table TableWicht = new Table(InhaltNode.Aufgabe.Symbol1 != KnownImage.None ? 2 : 1);
+            Zelle.Add(TableWicht);
+            TableWicht.SetAutoLayout();
+            TableWicht.SetWidth(UnitValue.CreatePercentValue(100));
+
+
+            if (!(InhaltNode.Aufgabe.Symbol1 == KnownImage.None))
+            {
+                TableWicht.AddHeaderCell(new Cell()
+                                        .SetVerticalAlignment(VerticalAlignment.MIDDLE)
+                                        .Add(GetPDFImage(InhaltNode.Aufgabe.Symbol1).ScaleToFit((float)symbolSize.x, (float)symbolSize.y))
+                                        .SetBorder(Border.NO_BORDER)
+                                        .SetWidth(UnitValue.CreatePointValue((float)symbolSize.x + 3)));
+            }
+            Paragraph oWinzling = new Paragraph().SetFont(Font);
+            oWinzling.SetVerticalAlignment(VerticalAlignment.MIDDLE);
+            TableWicht.AddHeaderCell(new Cell()
+                                    .Add(oWinzling).SetBorder(Border.NO_BORDER).SetVerticalAlignment(VerticalAlignment.MIDDLE));
+
+            foreach (string sZeile in Zeilen)
+            {
+                // A piece counts as a token only if it holds both brackets. An unmatched "[" or
+                // "]" is printed as plain text.
+                if (sZeile.Contains("[") && sZeile.Contains("]"))
+                {
+                    // Only the outer brackets are removed, so "[**]" gives "**" and "[ ]" gives "
+                    // ", which match the cases below.
+                    string sWort = sZeile.TrimStart('[').TrimEnd(']');
+                    switch (sWort)
+                    {
+                        case "*":
+                        case "Stern1x":
+                            oWinzling = oWinzling.Add((GetPDFImage(KnownImage.Stern1x, new Point(20, 20))).SetRelativePosition(0, 5, 0, -5));
+                            break;
+
+                        case "**":
+                        case "Stern2x":
+                            oWinzling = oWinzling.Add((GetPDFImage(KnownImage.Stern2x, new Point(20, 20))).SetRelativePosition(0, 5, 0, -5));
+                            break;
+
+                        case "***":
+                        case "Stern3x":
+                            oWinzling = oWinzling.Add((GetPDFImage(KnownImage.Stern3x, new Point(20, 20))).SetRelativePosition(0, 5, 0, -5));
+                            break;
+
+                        case "+":
+                        case "Zusatz":
+                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Zusatz, new Point(10, 10)));
+                            break;
+
+                        case "Kreis":
+                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Kreis, new Point(10, 10)));
+                            break;
+
+                        case " ":
+                        case "Kaestchen":
+                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Kaestchen, new Point(10, 10)));
+                            break;
+
+                        case "?":
+                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Unknown, new Point(10, 10)));
+                            break;
+
+                        default:
+                            int iID;
+                            // The last character is read as a digit. If it is not a digit, iID
+                            // stays 0, and a token with several digits uses only the final one.
+                            int.TryParse(sWort.Substring(sWort.Length - 1), out iID);
+                            // "bild" needs an index from 1 upward, while "logo" also accepts 0. In
+                            // both cases the index must be below Bild.Count. Example: "Bild2"
+                            // prints only if Bild holds at least 3 entries. Any other token is
+                            // dropped without output.
+                            if ((sWort.ToLower().Contains("bild") || sWort.ToLower().Contains("logo")) && (iID > 0 || sWort.ToLower().Contains("logo")) && iID < m_Wochenplan.Bild.Count)
+                            {
+                                try
+                                {
+                                    if (!File.Exists(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[iID].Dateiname)))
+                                    {
+                                        oWinzling = oWinzling.Add(new Text(string.Format("{0} not found", m_Wochenplan.Bild[iID].Dateiname))
+                                                                             .SetFont(Font).SetFontSize(18).SetFontColor(ColorConstants.RED));
+                                        Tools.Journalize(sWort + "NOT FOUND, " + m_Configuration.GrafikPfad + "---" + m_Wochenplan.Bild[iID].Dateiname + "\r\n");
+                                    }
+                                    else if (m_Wochenplan.Bild[iID].Groesse.Width < 1 || m_Wochenplan.Bild[iID].Groesse.Height < 1)
+                                    {
+                                        oWinzling = oWinzling.Add(new Text(string.Format("{0} ungültige Bildgröße", m_Wochenplan.Bild[iID].Dateiname))
+                                                                             .SetFont(Font).SetFontSize(18).SetFontColor(ColorConstants.RED));
+                                        Tools.Journalize(sWort + "ungültige Größe, " + m_Configuration.GrafikPfad + "---" + m_Wochenplan.Bild[iID].Dateiname + "\r\n");
+                                    }
+                                    else
+                                    {
+                                        // Width and height are given in millimetres and converted
+                                        // to points by mm2px. The check above keeps both at 1 mm
+                                        // or more.
+                                        oWinzling = oWinzling.Add(new iText.Layout.Element.Image(ImageDataFactory.Create(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[iID].Dateiname)))
+                                                                             .ScaleToFit(mm2px(m_Wochenplan.Bild[iID].Groesse.Width), mm2px(m_Wochenplan.Bild[iID].Groesse.Height)));
+                                    }
+                                }
+                                catch (Exception)
+                                {
+                                    Tools.Journalize(sWort + "FAILED, " + m_Configuration.GrafikPfad + "---" + m_Wochenplan.Bild[iID].Dateiname + "\r\n");
+                                }
+                            }
+                            break;
+                    }
+                }
+                else
+                {
+                    // Plain text is added with a leading "\0", in the same way every line start
+                    // was marked above.
+                    oWinzling = oWinzling.Add(new Text(string.Format("\0{0}", sZeile)));
+                }
+            }
+            return Zelle;
+        }
+    }
+}
