@@ -1,10 +1,3 @@
-using iText.IO.Font;
-using iText.Kernel.Colors;
-using iText.Kernel.Font;
-using iText.Kernel.Pdf;
-using iText.Layout;
-using iText.Layout.Element;
-using iText.Layout.Renderer;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;

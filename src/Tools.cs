@@ -33,7 +33,7 @@ namespace Wochenplan
 			}
 		}
 
-		public static bool Journalize(Exception Ex)
+		public static bool Journalize(this Exception Ex)
 		{
 			try
 			{
