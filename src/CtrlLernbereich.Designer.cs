@@ -76,6 +76,7 @@ namespace Wochenplan
             this.tbLernbereichText.Name = "tbLernbereichText";
             this.tbLernbereichText.Size = new System.Drawing.Size(121, 20);
             this.tbLernbereichText.TabIndex = 3;
+            this.tbLernbereichText.TextChanged += new System.EventHandler(this.tbLernbereichText_TextChanged);
             // 
             // flpBereichsLerninhalt
             // 

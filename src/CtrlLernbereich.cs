@@ -142,6 +142,11 @@ namespace Wochenplan
             Changed?.Invoke(this, No);
         }
 
+        private void tbLernbereichText_TextChanged(object sender, EventArgs e)
+        {
+            Changed?.Invoke(this, No);
+        }
+
         private void cbbLernbereichSymbol_SelectedIndexChanged(object sender, EventArgs e)
         {
             Tools.ImageChanged(sender, Configuration);

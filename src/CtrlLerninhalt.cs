@@ -218,6 +218,11 @@ namespace Wochenplan
       Changed?.Invoke(this, 0);
     }
 
+    private void ContentChanged(object sender, EventArgs e)
+    {
+      Changed?.Invoke(this, 0);
+    }
+
     public void CtrlLerninhalt_SizeChanged(object sender, EventArgs e)
     {
       // dW is one percent of the flow panel width and dX one fifteenth of it, since the seven
@@ -383,6 +388,7 @@ namespace Wochenplan
       cbInhaltNiveau2.Size = new System.Drawing.Size(15, 14);
       cbInhaltNiveau2.TabIndex = 2;
       cbInhaltNiveau2.UseVisualStyleBackColor = true;
+      cbInhaltNiveau2.CheckedChanged += ContentChanged;
       // 
       // cbInhaltNiveau3
       // 
@@ -392,6 +398,7 @@ namespace Wochenplan
       cbInhaltNiveau3.Size = new System.Drawing.Size(15, 14);
       cbInhaltNiveau3.TabIndex = 1;
       cbInhaltNiveau3.UseVisualStyleBackColor = true;
+      cbInhaltNiveau3.CheckedChanged += ContentChanged;
       // 
       // cbInhaltNiveau1
       // 
@@ -401,6 +408,7 @@ namespace Wochenplan
       cbInhaltNiveau1.Size = new System.Drawing.Size(15, 14);
       cbInhaltNiveau1.TabIndex = 0;
       cbInhaltNiveau1.UseVisualStyleBackColor = true;
+      cbInhaltNiveau1.CheckedChanged += ContentChanged;
       // 
       // pnlMedium
       // 
@@ -480,6 +488,7 @@ namespace Wochenplan
       tbAufgabeText.Name = "tbAufgabeText";
       tbAufgabeText.Size = new System.Drawing.Size(252, 94);
       tbAufgabeText.TabIndex = 0;
+      tbAufgabeText.TextChanged += ContentChanged;
       // 
       // pnlSozialform
       // 
@@ -528,6 +537,7 @@ namespace Wochenplan
       tbExtraText.Name = "tbExtraText";
       tbExtraText.Size = new System.Drawing.Size(122, 20);
       tbExtraText.TabIndex = 1;
+      tbExtraText.TextChanged += ContentChanged;
       // 
       // pnlKontrolle
       // 
