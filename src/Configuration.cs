@@ -262,6 +262,6 @@ namespace Wochenplan
         public string Text { get; set; }
         public string Font { get; set; }
         [JsonIgnore]
-        public List<JSONBild> Bild { get; set; }
+        public List<JSONBild> Bild { get; set; } = new List<JSONBild>();
     }
 }
