@@ -17,7 +17,7 @@ namespace Wochenplan
 		{
 			// The reader stays open across all PrintPage events; each page continues where the
 			// previous one stopped reading.
-			streamToPrint = new StreamReader(@"D:\Projekte\code\Wochenplan\bin\Debug\Profil1.wplp");
+			streamToPrint = new StreamReader(Path.Combine(Configuration.ProfilPfad, Configuration.LastUsedProfilFile));
 			try
 			{
 				printFont = new Font("Arial", 10);
