@@ -82,6 +82,7 @@ namespace Wochenplan
 				Name = fi.Name.Replace(fi.Extension, string.Empty);
 				Format = "A4hoch";
 				FontName = "Times";
+				FontSize = 12;
 				ShowLernbereich = true;
 				ShowMedium = true;
 				ShowAufgaben = true;
@@ -94,7 +95,7 @@ namespace Wochenplan
 				LabelSozform = "Sozform";
 				LabelExtra = "Extra";
 				LabelKontrolle = "Kontrolle";
-				// FontSize stays 0 and no LastWochenplanFile or logo is set in the template.
+				// No LastWochenplanFile or logo is set in the template.
 				AufgabenDurchnummerieren = true;
 				try
 				{
