@@ -188,9 +188,8 @@ namespace Wochenplan
                         }
                     }
                 }
-                // This switches off ShowExtra on the Profile object itself. The column therefore
-                // also stays hidden for the groups printed after this one.
-                if (Profile.ShowExtra && num < 1) Profile.ShowExtra = false;
+                // The extra column is decided for this page alone; the profile keeps its setting.
+                bool showExtra = Profile.ShowExtra && num > 0;
 
                 // The relative widths here must stay in the same order as the header cells and the
                 // row cells below. Otherwise the contents land under the wrong headings. Example:
@@ -200,7 +199,7 @@ namespace Wochenplan
                 if (Profile.ShowMedium) Dimensions1.Add(1f);
                 if (Profile.ShowAufgaben) Dimensions1.Add(5f);
                 if (Profile.ShowSozform) Dimensions1.Add(1f);
-                if (Profile.ShowExtra) Dimensions1.Add(1f);
+                if (showExtra) Dimensions1.Add(1f);
                 if (Profile.ShowKontrolle) Dimensions1.Add(1.25f);
 
                 // The date range is printed only if both dates are set. Otherwise the centre
@@ -314,7 +313,7 @@ namespace Wochenplan
                                        .Add(new Paragraph(Profile.LabelSozform ?? "Soz.Form").SetFont(font))
                                        .SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
                 }
-                if (Profile.ShowExtra)
+                if (showExtra)
                 {
                     table.AddHeaderCell(new Cell()
                                        .Add(new Paragraph(Profile.LabelExtra ?? "Xtra").SetFont(font))
@@ -391,7 +390,7 @@ namespace Wochenplan
                                                     .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                                     .SetHorizontalAlignment(HorizontalAlignment.CENTER));
                         }
-                        if (Profile.ShowExtra)
+                        if (showExtra)
                         {
                             table.AddCell(new Cell().Add(new Paragraph().Add(new Text(string.Format("{0}", Content.Extra.Text))).SetFont(font))
                                                     .SetVerticalAlignment(VerticalAlignment.MIDDLE)
