@@ -97,6 +97,8 @@ namespace Wochenplan
             ctrl.Add += CtrlLerninhalt_Add;
             ctrl.Changed += CtrlLerninhalt_Changed;
             ctrl.CtrlLerninhalt_SizeChanged(this, null);
+            foreach (CtrlLerninhalt item in flpBereichsLerninhalt.Controls)
+                item.RefreshNo();
 
             flpLerninhalt_Resize(this, null);
             Changed?.Invoke(this, No);
@@ -111,6 +113,8 @@ namespace Wochenplan
                 // afterwards index No-1 holds a different item.
                 Lernbereich.Inhalt.Remove(((CtrlLerninhalt)flpBereichsLerninhalt.Controls[No-1]).Lerninhalt);
                 flpBereichsLerninhalt.Controls.RemoveAt(No - 1);
+                foreach (CtrlLerninhalt ctrl in flpBereichsLerninhalt.Controls)
+                    ctrl.RefreshNo();
             }
 
             flpLerninhalt_Resize(this, null);
