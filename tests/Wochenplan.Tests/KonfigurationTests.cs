@@ -1,0 +1,40 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace Wochenplan.Tests
+{
+    public class KonfigurationTests : Umgebung
+    {
+        [Fact]
+        public void ErsterLaufSchreibtBildtabelleUndVorhandeneDateiGewinnt()
+        {
+            Configuration.Read();
+            Assert.Equal("leer.png", JsonConvert.DeserializeObject<Configuration>(File.ReadAllText(Configuration.IniFile)).Imgfile[KnownImage.None]);
+
+            File.WriteAllText(Configuration.IniFile, "{ \"WochenplanSuffix\": \"wpx\", \"Imgfile\": { \"Mathe\": \"eigen.png\" } }");
+            var gelesen = new Configuration();
+            gelesen.Read();
+            Assert.Equal("wpx", gelesen.WochenplanSuffix);
+            Assert.Equal(new Dictionary<KnownImage, string>() { { KnownImage.Mathe, "eigen.png" } }, gelesen.Imgfile);
+        }
+
+        [Fact]
+        public void ProfilVorlageWirdGeschriebenUndGeladen()
+        {
+            Configuration.Read();
+            new JSONProfil().Read(Configuration.ProfilPfad, "Klasse3.wplp");
+            var datei = Path.Combine(Configuration.ProfilPfad, "Klasse3.wplp");
+            File.WriteAllText(datei, File.ReadAllText(datei).Replace("\"Turnen\"", "\"Kunst\""));
+
+            var profil = new JSONProfil();
+            profil.Read(Configuration.ProfilPfad, "Klasse3.wplp");
+            Assert.Equal(("Klasse3", 12f, 63, "Kunst"), (profil.Name, profil.FontSize, profil.Show, profil.Niveau[2].Text));
+
+            File.WriteAllText(datei, "{ \"Niveau\": [ {}, {} ] }");
+            Assert.Throws<ArgumentOutOfRangeException>(() => new JSONProfil().Read(Configuration.ProfilPfad, "Klasse3.wplp"));
+        }
+    }
+}
