@@ -53,7 +53,7 @@ namespace iText.Kernel.Geom
         internal float Width { get; }
         internal float Height { get; }
 
-        public PageSize(float width, float height)
+        private PageSize(float width, float height)
         {
             Width = width;
             Height = height;
@@ -182,7 +182,7 @@ namespace iText.Kernel.Colors
     {
         public static readonly DeviceGray GRAY = new DeviceGray(0.5f);
 
-        public DeviceGray(float gray) : base(gray, gray, gray)
+        private DeviceGray(float gray) : base(gray, gray, gray)
         {
         }
 
