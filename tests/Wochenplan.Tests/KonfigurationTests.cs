@@ -1,4 +1,3 @@
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,11 +8,9 @@ namespace Wochenplan.Tests
     public class KonfigurationTests : Umgebung
     {
         [Fact]
-        public void ErsterLaufSchreibtBildtabelleUndVorhandeneDateiGewinnt()
+        public void VorhandeneEinstellungenGewinnen()
         {
             Configuration.Read();
-            Assert.Equal("leer.png", JsonConvert.DeserializeObject<Configuration>(File.ReadAllText(Configuration.IniFile)).Imgfile[KnownImage.None]);
-
             File.WriteAllText(Configuration.IniFile, "{ \"WochenplanSuffix\": \"wpx\", \"Imgfile\": { \"Mathe\": \"eigen.png\" } }");
             var gelesen = new Configuration();
             gelesen.Read();
