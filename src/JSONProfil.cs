@@ -117,6 +117,7 @@ namespace Wochenplan
 				Name = p.Name;
 				Format = p.Format;
 				FontName = p.FontName;
+				FontFile = p.FontFile;
 				FontSize = p.FontSize;
 				FontIsBold = p.FontIsBold;
 				FontIsItalic = p.FontIsItalic;
