@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using UglyToad.PdfPig;
 using Xunit;
 
@@ -79,9 +80,14 @@ namespace Wochenplan.Tests
         [Fact]
         public void A5QuerMitSchriftdatei()
         {
-            Profil.Format = "A5quer";
-            Profil.FontName = "Liberation Mono";
-            Profil.FontFile = "/usr/share/fonts/truetype/liberation/LiberationMono-Italic.ttf";
+            var konfiguration = m_Form.Configuration;
+            var datei = Path.Combine(konfiguration.ProfilPfad, konfiguration.LastUsedProfilFile);
+            var werte = JObject.Parse(File.ReadAllText(datei));
+            werte["Format"] = "A5quer";
+            werte["FontName"] = "Liberation Mono";
+            werte["FontFile"] = "/usr/share/fonts/truetype/liberation/LiberationMono-Italic.ttf";
+            File.WriteAllText(datei, werte.ToString());
+            Profil.Read(konfiguration.ProfilPfad, konfiguration.LastUsedProfilFile);
 
             using (var dokument = PdfDocument.Open(Erstellen(Plan(Bereich("Mathe", Inhalt("Rechnen", 1))))))
             {
