@@ -38,8 +38,10 @@ namespace Wochenplan
             {
                 if (!Directory.Exists(RootPfad))
                     Directory.CreateDirectory(RootPfad);
+                // Without admin rights the program folder may not be creatable; that is logged and
+                // the user's own folders and settings below are still set up.
                 if (!Directory.Exists(AnwendungsPfad))
-                    Directory.CreateDirectory(AnwendungsPfad);
+                    try { Directory.CreateDirectory(AnwendungsPfad); } catch (Exception ex) { ex.Journalize(); }
                 if (!Directory.Exists(ProtokollPfad))
                     Directory.CreateDirectory(ProtokollPfad);
                 if (!Directory.Exists(WochenplanPfad))

@@ -79,7 +79,7 @@ namespace Wochenplan
 				};
 				// Takes the profile name from the file name without extension, e.g. "Profil1.wplp"
 				// gives "Profil1".
-				Name = fi.Name.Replace(fi.Extension, string.Empty);
+				Name = Path.GetFileNameWithoutExtension(fi.Name);
 				Format = "A4hoch";
 				FontName = "Times";
 				FontSize = 12;
