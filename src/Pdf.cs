@@ -234,6 +234,7 @@ namespace Wochenplan
                                        .Add(new iText.Layout.Element.Image(ImageDataFactory.Create(img, System.Drawing.Color.White)).ScaleToFit(100, 50).SetHorizontalAlignment(HorizontalAlignment.RIGHT))
                                        .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                        .SetBorder(Border.NO_BORDER));
+                    img.Dispose();
                 }
                 else if (m_Wochenplan.Bild.Count > 0)
                 {
@@ -247,6 +248,7 @@ namespace Wochenplan
                                            .Add(new iText.Layout.Element.Image(ImageDataFactory.Create(img, System.Drawing.Color.White)).ScaleToFit(mm2px(m_Wochenplan.Bild[0].Groesse.Width), mm2px(m_Wochenplan.Bild[0].Groesse.Height)).SetHorizontalAlignment(HorizontalAlignment.RIGHT))
                                            .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                            .SetBorder(Border.NO_BORDER));
+                        img.Dispose();
                     }
                     else
                     {
@@ -281,11 +283,12 @@ namespace Wochenplan
                 table.SetWidth(UnitValue.CreatePercentValue(100));
                 if (Profile.ShowLernbereich)
                 {
-                    // With LabelLernbereich null, no header cell is added for this column, even
-                    // though its width is still counted above.
+                    // With LabelLernbereich null, the column gets an empty header cell, so the
+                    // headings stay above their columns.
                     if (Profile.LabelLernbereich == null)
                     {
                         Document.Add(new Paragraph().Add(new Text("Kein Lernbereich - Überschrift zur Ausgabe vorgesehen!").SetFontSize(18)));
+                        table.AddHeaderCell(new Cell().SetBackgroundColor(DeviceGray.MakeLighter(DeviceGray.GRAY)));
                     }
                     else
                     {
@@ -443,7 +446,7 @@ namespace Wochenplan
         private iText.Layout.Element.Table GetImgText(KnownImage Img, int Width, int Height, string Text, PdfFont Font, int Size)
         {
             iText.Layout.Element.Table oTableWicht = new iText.Layout.Element.Table(2);
-            // Any exception is swallowed here, and the table is returned with whatever cells were
+            // Any exception is logged here, and the table is returned with whatever cells were
             // added before it.
             try
             {
@@ -465,7 +468,7 @@ namespace Wochenplan
                                          .SetVerticalAlignment(VerticalAlignment.MIDDLE));
             }
 
-            catch { }
+            catch (Exception ex) { ex.Journalize(); }
             return oTableWicht;
         }
 
@@ -601,9 +604,10 @@ namespace Wochenplan
 
                         default:
                             int iID;
-                            // The last character is read as a digit. If it is not a digit, iID
-                            // stays 0, and a token with several digits uses only the final one.
-                            int.TryParse(sWort.Substring(sWort.Length - 1), out iID);
+                            // The last character is read as a digit. If it is not a digit, or the
+                            // token is empty, iID stays 0, and a token with several digits uses only
+                            // the final one.
+                            int.TryParse(sWort.Substring(Math.Max(0, sWort.Length - 1)), out iID);
                             // "bild" needs an index from 1 upward, while "logo" also accepts 0. In
                             // both cases the index must be below Bild.Count. Example: "Bild2"
                             // prints only if Bild holds at least 3 entries. Any other token is
@@ -636,6 +640,8 @@ namespace Wochenplan
                                 catch (Exception)
                                 {
                                     Tools.Journalize(sWort + "FAILED, " + m_Configuration.GrafikPfad + "---" + m_Wochenplan.Bild[iID].Dateiname + "\r\n");
+                                    oWinzling = oWinzling.Add(new Text(string.Format("{0} nicht lesbar", m_Wochenplan.Bild[iID].Dateiname))
+                                                                         .SetFont(Font).SetFontSize(18).SetFontColor(ColorConstants.RED));
                                 }
                             }
                             break;

@@ -125,7 +125,7 @@ namespace Wochenplan.Tests
         {
             using (var bild = new Bitmap(60, 30))
                 bild.Save(Path.Combine(m_Form.Configuration.GrafikPfad, "tafelbild.png"));
-            var plan = Plan(Bereich("Mathe", Inhalt("Siehe [Bild1] und [*]", 1)));
+            var plan = Plan(Bereich("Mathe", Inhalt("Siehe [Bild1] und [*] []", 1)));
             plan.Bild = new List<JSONBild>()
             {
                 new JSONBild() { Dateiname = "leer.png", Groesse = new Size(10, 10) },
