@@ -101,7 +101,7 @@ namespace Wochenplan
                 item.RefreshNo();
 
             flpLerninhalt_Resize(this, null);
-            Changed?.Invoke(this, No);
+            Changed?.Invoke(this, this.No);
         }
 
         private void CtrlLerninhalt_Delete(object sender, int No)
@@ -112,13 +112,14 @@ namespace Wochenplan
                 // The model item is read from the control before the control is removed, because
                 // afterwards index No-1 holds a different item.
                 Lernbereich.Inhalt.Remove(((CtrlLerninhalt)flpBereichsLerninhalt.Controls[No-1]).Lerninhalt);
-                flpBereichsLerninhalt.Controls.RemoveAt(No - 1);
+                // Dispose also takes the control out of the panel.
+                flpBereichsLerninhalt.Controls[No - 1].Dispose();
                 foreach (CtrlLerninhalt ctrl in flpBereichsLerninhalt.Controls)
                     ctrl.RefreshNo();
             }
 
             flpLerninhalt_Resize(this, null);
-            Changed?.Invoke(this, No);
+            Changed?.Invoke(this, this.No);
         }
 
         private void CtrlLerninhalt_Down(object sender, int No)
@@ -132,7 +133,7 @@ namespace Wochenplan
             flpBereichsLerninhalt.Controls.SetChildIndex(flpBereichsLerninhalt.Controls[No - 1], No);
             ((CtrlLerninhalt)flpBereichsLerninhalt.Controls[No - 1]).RefreshNo();
             ((CtrlLerninhalt)flpBereichsLerninhalt.Controls[No]).RefreshNo();
-            Changed?.Invoke(this, No);
+            Changed?.Invoke(this, this.No);
         }
 
         private void CtrlLerninhalt_Up(object sender, int No)
@@ -143,7 +144,7 @@ namespace Wochenplan
             flpBereichsLerninhalt.Controls.SetChildIndex(flpBereichsLerninhalt.Controls[No - 1], No - 2);
             ((CtrlLerninhalt)flpBereichsLerninhalt.Controls[No - 2]).RefreshNo();
             ((CtrlLerninhalt)flpBereichsLerninhalt.Controls[No-1]).RefreshNo();
-            Changed?.Invoke(this, No);
+            Changed?.Invoke(this, this.No);
         }
 
         private void tbLernbereichText_TextChanged(object sender, EventArgs e)

@@ -215,12 +215,12 @@ namespace Wochenplan
     {
       Tools.ImageChanged(sender, Configuration);
       // Zero is passed because a content change carries no position.
-      Changed?.Invoke(this, 0);
+      if (m_ReflectChanges) Changed?.Invoke(this, 0);
     }
 
     private void ContentChanged(object sender, EventArgs e)
     {
-      Changed?.Invoke(this, 0);
+      if (m_ReflectChanges) Changed?.Invoke(this, 0);
     }
 
     public void CtrlLerninhalt_SizeChanged(object sender, EventArgs e)
@@ -258,6 +258,13 @@ namespace Wochenplan
     protected override void Dispose(bool disposing) {
       if (disposing && (components != null)) {
         components.Dispose();
+      }
+      if (disposing) {
+        // The four icons keep their files open until they are disposed.
+        pbInhaltUp.Image.Dispose();
+        pbInhaltDown.Image.Dispose();
+        pbRecycle.Image.Dispose();
+        pbAdd.Image.Dispose();
       }
       base.Dispose(disposing);
     }

@@ -85,8 +85,11 @@ namespace Wochenplan
 		{
 			try
 			{
+				var alt = (((ComboBox)sender).Tag as PictureBox).Image;
 				(((ComboBox)sender).Tag as PictureBox).Image =
 				Image.FromFile(Path.Combine(Configuration.IconPath, Configuration.Imgfile[((KeyValuePair<string, KnownImage>)((ComboBox)sender).SelectedItem).Value]));
+				// The old picture is released only once the new one is shown.
+				alt?.Dispose();
 			}
 			catch
 			{ }

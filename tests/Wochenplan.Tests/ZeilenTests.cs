@@ -26,6 +26,8 @@ namespace Wochenplan.Tests
         {
             var bereich = (CtrlLernbereich)Starten().flpLernbereiche.Controls[0];
             var zeilen = bereich.flpBereichsLerninhalt.Controls;
+            var gemeldet = new System.Collections.Generic.List<int>();
+            bereich.Changed += (sender, No) => gemeldet.Add(No);
             zeilen[0].Controls.Find("tbAufgabeText", true)[0].Text = "alt";
 
             Klicken(zeilen[0], "pbAdd");
@@ -44,6 +46,7 @@ namespace Wochenplan.Tests
             Antworten(DialogResult.Yes, () => Klicken(zeilen[0], "pbRecycle"));
             Assert.Equal(new[] { "alt" }, Aufgaben(bereich));
             Assert.Equal(new[] { false, false }, Pfeile(bereich));
+            Assert.All(gemeldet, No => Assert.Equal(bereich.No, No));
         }
     }
 }
