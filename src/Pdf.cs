@@ -83,13 +83,13 @@ namespace Wochenplan
                         // If any group fails, the whole result is an empty array. No partial PDF
                         // is returned.
                         if (!AddPage(Profile, document, 1)) return new byte[0];
-                        if (Profile.Niveau[1].Print || Profile.Niveau[2].Print) { document.Add(new AreaBreak(iText.Layout.Properties.AreaBreakType.NEXT_PAGE)); }
+                        if (Profile.Niveau[1].Print || Profile.Niveau[2].Print) { document.Add(new AreaBreak(AreaBreakType.NEXT_PAGE)); }
                     }
 
                     if (Profile.Niveau[1].Print)
                     {
                         if (!AddPage(Profile, document, 2)) return new byte[0];
-                        if (Profile.Niveau[2].Print) { document.Add(new AreaBreak(iText.Layout.Properties.AreaBreakType.NEXT_PAGE)); }
+                        if (Profile.Niveau[2].Print) { document.Add(new AreaBreak(AreaBreakType.NEXT_PAGE)); }
                     }
 
                     if (Profile.Niveau[2].Print)
@@ -106,7 +106,7 @@ namespace Wochenplan
             }
         }
 
-        private int mm2px(int mm)
+        private int mm2pt(int mm)
         {
             // Converts millimetres to PDF points (72 per inch, 0.0393701 inch per mm) and
             // truncates. Example: 50 mm gives 50 * 72 * 0.0393701 = 141.73, returned as 141.
@@ -124,7 +124,7 @@ namespace Wochenplan
             iText.Layout.Element.Image image;
             PdfFont font;
             string date = string.Empty;
-            int num = 0;
+            int extraCount = 0;
 
             try
             {
@@ -158,7 +158,7 @@ namespace Wochenplan
                     default:
                         // For any other font name, the font file from the system font folder is
                         // loaded with Windows-1250 encoding and embedded in the PDF.
-                        font = PdfFontFactory.CreateFont(System.IO.Path.Combine(m_Configuration.SystemFontPath, Profile.FontFile), "Windows-1250", true);
+                        font = PdfFontFactory.CreateFont(Path.Combine(m_Configuration.SystemFontPath, Profile.FontFile), "Windows-1250", true);
                         break;
                 }
 
@@ -178,29 +178,29 @@ namespace Wochenplan
 
                 // Counts the contents of this group that have extra text. This decides whether the
                 // extra column is shown.
-                foreach (JSONLernbereich Contents in m_Wochenplan.Lernbereich)
+                foreach (JSONLernbereich Lernbereich in m_Wochenplan.Lernbereich)
                 {
-                    foreach (JSONLerninhalt Content in Contents.Inhalt.Where(L => L.IsNiveau(Niveau)).ToList())
+                    foreach (JSONLerninhalt Lerninhalt in Lernbereich.Inhalt.Where(L => L.IsNiveau(Niveau)).ToList())
                     {
-                        if (!string.IsNullOrEmpty(Content.Extra.Text))
+                        if (!string.IsNullOrEmpty(Lerninhalt.Extra.Text))
                         {
-                            num++;
+                            extraCount++;
                         }
                     }
                 }
                 // The extra column is decided for this page alone; the profile keeps its setting.
-                bool showExtra = Profile.ShowExtra && num > 0;
+                bool showExtra = Profile.ShowExtra && extraCount > 0;
 
                 // The relative widths here must stay in the same order as the header cells and the
                 // row cells below. Otherwise the contents land under the wrong headings. Example:
                 // only Aufgaben and Kontrolle selected gives widths 5 : 1.25.
-                List<float> Dimensions1 = new List<float>();
-                if (Profile.ShowLernbereich) Dimensions1.Add(1.5f);
-                if (Profile.ShowMedium) Dimensions1.Add(1f);
-                if (Profile.ShowAufgaben) Dimensions1.Add(5f);
-                if (Profile.ShowSozform) Dimensions1.Add(1f);
-                if (showExtra) Dimensions1.Add(1f);
-                if (Profile.ShowKontrolle) Dimensions1.Add(1.25f);
+                List<float> columnWidths = new List<float>();
+                if (Profile.ShowLernbereich) columnWidths.Add(1.5f);
+                if (Profile.ShowMedium) columnWidths.Add(1f);
+                if (Profile.ShowAufgaben) columnWidths.Add(5f);
+                if (Profile.ShowSozform) columnWidths.Add(1f);
+                if (showExtra) columnWidths.Add(1f);
+                if (Profile.ShowKontrolle) columnWidths.Add(1.25f);
 
                 // The date range is printed only if both dates are set. Otherwise the centre
                 // header cell stays empty.
@@ -217,7 +217,7 @@ namespace Wochenplan
 
                 table.AddHeaderCell(new Cell()
                                    .Add(new Paragraph()
-                                   .Add(new Text(m_Wochenplan.Titel).SetFont(font).SetFontSize(18))).SetVerticalAlignment(iText.Layout.Properties.VerticalAlignment.MIDDLE)
+                                   .Add(new Text(m_Wochenplan.Titel).SetFont(font).SetFontSize(18))).SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                    .SetBorder(Border.NO_BORDER));
                 table.AddHeaderCell(new Cell()
                                    .Add(new Paragraph()
@@ -245,7 +245,7 @@ namespace Wochenplan
                         System.Drawing.Image img = System.Drawing.Image.FromFile(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[0].Dateiname));
 
                         table.AddHeaderCell(new Cell()
-                                           .Add(new iText.Layout.Element.Image(ImageDataFactory.Create(img, System.Drawing.Color.White)).ScaleToFit(mm2px(m_Wochenplan.Bild[0].Groesse.Width), mm2px(m_Wochenplan.Bild[0].Groesse.Height)).SetHorizontalAlignment(HorizontalAlignment.RIGHT))
+                                           .Add(new iText.Layout.Element.Image(ImageDataFactory.Create(img, System.Drawing.Color.White)).ScaleToFit(mm2pt(m_Wochenplan.Bild[0].Groesse.Width), mm2pt(m_Wochenplan.Bild[0].Groesse.Height)).SetHorizontalAlignment(HorizontalAlignment.RIGHT))
                                            .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                            .SetBorder(Border.NO_BORDER));
                         img.Dispose();
@@ -278,7 +278,7 @@ namespace Wochenplan
                                    .SetVerticalAlignment(VerticalAlignment.MIDDLE));
                 Document.Add(table);
 
-                table = new Table(Dimensions1.ToArray());
+                table = new Table(columnWidths.ToArray());
                 table.SetFixedLayout();
                 table.SetWidth(UnitValue.CreatePercentValue(100));
                 if (Profile.ShowLernbereich)
@@ -330,35 +330,35 @@ namespace Wochenplan
                 }
 
                 int i = 0;
-                foreach (JSONLernbereich Contents in m_Wochenplan.Lernbereich)
+                foreach (JSONLernbereich Lernbereich in m_Wochenplan.Lernbereich)
                 {
                     // The learning-area cell spans as many rows as this area has contents for the
                     // selected group. It must be added to the table exactly once, before the first
                     // such row.
-                    cell = new Cell(Contents.Inhalt.Where(L => L.IsNiveau(Niveau)).Count(), 1)
+                    cell = new Cell(Lernbereich.Inhalt.Where(L => L.IsNiveau(Niveau)).Count(), 1)
                                        .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                        .SetHorizontalAlignment(HorizontalAlignment.CENTER);
 
-                    if (Contents.Symbol1 != KnownImage.None)
+                    if (Lernbereich.Symbol1 != KnownImage.None)
                     {
-                        cell.Add(GetPDFImage(Contents.Symbol1, symbolSize)
+                        cell.Add(GetPDFImage(Lernbereich.Symbol1, symbolSize)
                                 .SetHorizontalAlignment(HorizontalAlignment.CENTER))
                             .SetWidth(UnitValue.CreatePercentValue(100))
                             .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                             .SetHorizontalAlignment(HorizontalAlignment.CENTER);
                     }
 
-                    if (!string.IsNullOrEmpty(Contents.Text))
+                    if (!string.IsNullOrEmpty(Lernbereich.Text))
                     {
-                        cell.Add(new Paragraph(Contents.Text).SetFont(font).SetTextAlignment(TextAlignment.CENTER).SetWidth(UnitValue.CreatePercentValue(100))
+                        cell.Add(new Paragraph(Lernbereich.Text).SetFont(font).SetTextAlignment(TextAlignment.CENTER).SetWidth(UnitValue.CreatePercentValue(100))
                                 .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                 .SetHorizontalAlignment(HorizontalAlignment.CENTER));
                     }
 
 
-                    foreach (JSONLerninhalt Content in Contents.Inhalt)
+                    foreach (JSONLerninhalt Lerninhalt in Lernbereich.Inhalt)
                     {
-                        if (!Content.IsNiveau(Niveau)) continue;
+                        if (!Lerninhalt.IsNiveau(Niveau)) continue;
 
                         // The spanning cell is added only on the first matching content.
                         // Afterwards cell is set to null, so the following rows of the same area
@@ -379,23 +379,23 @@ namespace Wochenplan
                                              .SetHorizontalAlignment(HorizontalAlignment.CENTER)
                                              .SetHeight((float)symbolSize.y).SetWidth(UnitValue.CreatePercentValue(100));
                             table.AddCell(cell);
-                            image = GetPDFImage(Content.Medium.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER);
+                            image = GetPDFImage(Lerninhalt.Medium.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER);
                             cell.Add(image);
                         }
                         if (Profile.ShowAufgaben)
                         {
-                            table.AddCell(AufgabenZelle(i, Content, Profile, font));
+                            table.AddCell(AufgabenZelle(i, Lerninhalt, Profile, font));
                         }
                         if (Profile.ShowSozform)
                         {
-                            table.AddCell(new Cell().Add(GetPDFImage(Content.Sozialform.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))
+                            table.AddCell(new Cell().Add(GetPDFImage(Lerninhalt.Sozialform.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))
                                                     .SetHeight((float)symbolSize.y)
                                                     .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                                     .SetHorizontalAlignment(HorizontalAlignment.CENTER));
                         }
                         if (showExtra)
                         {
-                            table.AddCell(new Cell().Add(new Paragraph().Add(new Text(string.Format("{0}", Content.Extra.Text))).SetFont(font))
+                            table.AddCell(new Cell().Add(new Paragraph().Add(new Text(string.Format("{0}", Lerninhalt.Extra.Text))).SetFont(font))
                                                     .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                                     .SetHorizontalAlignment(HorizontalAlignment.CENTER));
                         }
@@ -403,8 +403,8 @@ namespace Wochenplan
                         {
                             table.AddCell(new Cell().Add(new Paragraph().SetWidth(UnitValue.CreatePercentValue(100))
                                                         .SetHeight((float)symbolSize.y)
-                                                        .Add(GetPDFImage(Content.Kontrolle.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))
-                                                        .Add(GetPDFImage(Content.Kontrolle.Symbol2, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))).SetFont(font)
+                                                        .Add(GetPDFImage(Lerninhalt.Kontrolle.Symbol1, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))
+                                                        .Add(GetPDFImage(Lerninhalt.Kontrolle.Symbol2, symbolSize).SetHorizontalAlignment(HorizontalAlignment.CENTER))).SetFont(font)
                                                     .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                                     .SetHorizontalAlignment(HorizontalAlignment.CENTER));
                         }
@@ -443,23 +443,23 @@ namespace Wochenplan
         }
 
 
-        private iText.Layout.Element.Table GetImgText(KnownImage Img, int Width, int Height, string Text, PdfFont Font, int Size)
+        private Table GetImgText(KnownImage Img, int Width, int Height, string Text, PdfFont Font, int Size)
         {
-            iText.Layout.Element.Table oTableWicht = new iText.Layout.Element.Table(2);
+            Table oTabelle = new Table(2);
             // Any exception is logged here, and the table is returned with whatever cells were
             // added before it.
             try
             {
-                oTableWicht.SetAutoLayout();
-                oTableWicht.SetWidth(UnitValue.CreatePercentValue(100));
+                oTabelle.SetAutoLayout();
+                oTabelle.SetWidth(UnitValue.CreatePercentValue(100));
 
-                oTableWicht.AddHeaderCell(new Cell()
+                oTabelle.AddHeaderCell(new Cell()
                                          .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                          .Add(GetPDFImage(Img).ScaleToFit(Width, Height))
                                          .SetBorder(Border.NO_BORDER)
                                          .SetWidth(UnitValue.CreatePointValue(Width + 3)));
 
-                oTableWicht.AddHeaderCell(new Cell().Add(new Paragraph()
+                oTabelle.AddHeaderCell(new Cell().Add(new Paragraph()
                                          .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                          .Add(new Text(Text)
                                          .SetFont(Font)
@@ -469,7 +469,7 @@ namespace Wochenplan
             }
 
             catch (Exception ex) { ex.Journalize(); }
-            return oTableWicht;
+            return oTabelle;
         }
 
         private iText.Layout.Element.Image GetPDFImage(KnownImage Image, Point Size = null)
@@ -513,7 +513,7 @@ namespace Wochenplan
 
             if (Profile.AufgabenDurchnummerieren)
             {
-                Zeilen = (string.Format("{0}. {1}", Line, InhaltNode.Aufgabe.Text)).Replace("\r\n", "\n").Split('\n');
+                Zeilen = string.Format("{0}. {1}", Line, InhaltNode.Aufgabe.Text).Replace("\r\n", "\n").Split('\n');
             }
             else
             {
@@ -522,41 +522,40 @@ namespace Wochenplan
 
             // Each task line is wrapped as "\0" + line + "\r\n" so that line breaks survive once
             // the text is cut into pieces below.
-            StringBuilder oUmgedreht = new StringBuilder();
+            StringBuilder oMarkiert = new StringBuilder();
 
             foreach (string sZeile in Zeilen)
             {
-                oUmgedreht.Append("\0");
-                oUmgedreht.Append(sZeile);
-                oUmgedreht.Append("\r\n");
+                oMarkiert.Append("\0");
+                oMarkiert.Append(sZeile);
+                oMarkiert.Append("\r\n");
             }
             // Puts a "\a" before every "[" and after every "]", then splits on it, so each
             // bracketed token becomes its own piece. Example: "Lies [*] genau" gives "\0Lies ",
             // "[*]" and " genau\r\n".
-            Zeilen = oUmgedreht.ToString().Replace("[", "\a[").Replace("]", "]\a").Split('\a');
+            Zeilen = oMarkiert.ToString().Replace("[", "\a[").Replace("]", "]\a").Split('\a');
 
-            Zelle = new Cell();
-            Zelle = Zelle.SetVerticalAlignment(VerticalAlignment.MIDDLE).SetHorizontalAlignment(HorizontalAlignment.CENTER);
+            Zelle = new Cell().SetVerticalAlignment(VerticalAlignment.MIDDLE).SetHorizontalAlignment(HorizontalAlignment.CENTER);
             // The inner table gets a second column only when the task has a symbol. The symbol
             // cell is then the first header cell.
-            Table TableWicht = new Table(InhaltNode.Aufgabe.Symbol1 != KnownImage.None ? 2 : 1);
-            Zelle.Add(TableWicht);
-            TableWicht.SetAutoLayout();
-            TableWicht.SetWidth(UnitValue.CreatePercentValue(100));
+            Table TableAufgabe = new Table(InhaltNode.Aufgabe.Symbol1 != KnownImage.None ? 2 : 1);
+            Zelle.Add(TableAufgabe);
+            TableAufgabe.SetAutoLayout();
+            TableAufgabe.SetWidth(UnitValue.CreatePercentValue(100));
 
 
-            if (!(InhaltNode.Aufgabe.Symbol1 == KnownImage.None))
+            if (InhaltNode.Aufgabe.Symbol1 != KnownImage.None)
             {
-                TableWicht.AddHeaderCell(new Cell()
+                TableAufgabe.AddHeaderCell(new Cell()
                                         .SetVerticalAlignment(VerticalAlignment.MIDDLE)
                                         .Add(GetPDFImage(InhaltNode.Aufgabe.Symbol1).ScaleToFit((float)symbolSize.x, (float)symbolSize.y))
                                         .SetBorder(Border.NO_BORDER)
                                         .SetWidth(UnitValue.CreatePointValue((float)symbolSize.x + 3)));
             }
-            Paragraph oWinzling = new Paragraph().SetFont(Font);
-            oWinzling.SetVerticalAlignment(VerticalAlignment.MIDDLE);
-            TableWicht.AddHeaderCell(new Cell()
-                                    .Add(oWinzling).SetBorder(Border.NO_BORDER).SetVerticalAlignment(VerticalAlignment.MIDDLE));
+            Paragraph oAbsatz = new Paragraph().SetFont(Font);
+            oAbsatz.SetVerticalAlignment(VerticalAlignment.MIDDLE);
+            TableAufgabe.AddHeaderCell(new Cell()
+                                    .Add(oAbsatz).SetBorder(Border.NO_BORDER).SetVerticalAlignment(VerticalAlignment.MIDDLE));
 
             foreach (string sZeile in Zeilen)
             {
@@ -571,35 +570,35 @@ namespace Wochenplan
                     {
                         case "*":
                         case "Stern1x":
-                            oWinzling = oWinzling.Add((GetPDFImage(KnownImage.Stern1x, new Point(20, 20))).SetRelativePosition(0, 5, 0, -5));
+                            oAbsatz = oAbsatz.Add(GetPDFImage(KnownImage.Stern1x, symbolSize).SetRelativePosition(0, 5, 0, -5));
                             break;
 
                         case "**":
                         case "Stern2x":
-                            oWinzling = oWinzling.Add((GetPDFImage(KnownImage.Stern2x, new Point(20, 20))).SetRelativePosition(0, 5, 0, -5));
+                            oAbsatz = oAbsatz.Add(GetPDFImage(KnownImage.Stern2x, symbolSize).SetRelativePosition(0, 5, 0, -5));
                             break;
 
                         case "***":
                         case "Stern3x":
-                            oWinzling = oWinzling.Add((GetPDFImage(KnownImage.Stern3x, new Point(20, 20))).SetRelativePosition(0, 5, 0, -5));
+                            oAbsatz = oAbsatz.Add(GetPDFImage(KnownImage.Stern3x, symbolSize).SetRelativePosition(0, 5, 0, -5));
                             break;
 
                         case "+":
                         case "Zusatz":
-                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Zusatz, new Point(10, 10)));
+                            oAbsatz = oAbsatz.Add(GetPDFImage(KnownImage.Zusatz, new Point(10, 10)));
                             break;
 
                         case "Kreis":
-                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Kreis, new Point(10, 10)));
+                            oAbsatz = oAbsatz.Add(GetPDFImage(KnownImage.Kreis, new Point(10, 10)));
                             break;
 
                         case " ":
                         case "Kaestchen":
-                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Kaestchen, new Point(10, 10)));
+                            oAbsatz = oAbsatz.Add(GetPDFImage(KnownImage.Kaestchen, new Point(10, 10)));
                             break;
 
                         case "?":
-                            oWinzling = oWinzling.Add(GetPDFImage(KnownImage.Unknown, new Point(10, 10)));
+                            oAbsatz = oAbsatz.Add(GetPDFImage(KnownImage.Unknown, new Point(10, 10)));
                             break;
 
                         default:
@@ -618,29 +617,29 @@ namespace Wochenplan
                                 {
                                     if (!File.Exists(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[iID].Dateiname)))
                                     {
-                                        oWinzling = oWinzling.Add(new Text(string.Format("{0} not found", m_Wochenplan.Bild[iID].Dateiname))
+                                        oAbsatz = oAbsatz.Add(new Text(string.Format("{0} not found", m_Wochenplan.Bild[iID].Dateiname))
                                                                              .SetFont(Font).SetFontSize(18).SetFontColor(ColorConstants.RED));
                                         Tools.Journalize(sWort + "NOT FOUND, " + m_Configuration.GrafikPfad + "---" + m_Wochenplan.Bild[iID].Dateiname + "\r\n");
                                     }
                                     else if (m_Wochenplan.Bild[iID].Groesse.Width < 1 || m_Wochenplan.Bild[iID].Groesse.Height < 1)
                                     {
-                                        oWinzling = oWinzling.Add(new Text(string.Format("{0} ungültige Bildgröße", m_Wochenplan.Bild[iID].Dateiname))
+                                        oAbsatz = oAbsatz.Add(new Text(string.Format("{0} ungültige Bildgröße", m_Wochenplan.Bild[iID].Dateiname))
                                                                              .SetFont(Font).SetFontSize(18).SetFontColor(ColorConstants.RED));
                                         Tools.Journalize(sWort + "ungültige Größe, " + m_Configuration.GrafikPfad + "---" + m_Wochenplan.Bild[iID].Dateiname + "\r\n");
                                     }
                                     else
                                     {
                                         // Width and height are given in millimetres and converted
-                                        // to points by mm2px. The check above keeps both at 1 mm
+                                        // to points by mm2pt. The check above keeps both at 1 mm
                                         // or more.
-                                        oWinzling = oWinzling.Add(new iText.Layout.Element.Image(ImageDataFactory.Create(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[iID].Dateiname)))
-                                                                             .ScaleToFit(mm2px(m_Wochenplan.Bild[iID].Groesse.Width), mm2px(m_Wochenplan.Bild[iID].Groesse.Height)));
+                                        oAbsatz = oAbsatz.Add(new iText.Layout.Element.Image(ImageDataFactory.Create(Path.Combine(m_Configuration.GrafikPfad, m_Wochenplan.Bild[iID].Dateiname)))
+                                                                             .ScaleToFit(mm2pt(m_Wochenplan.Bild[iID].Groesse.Width), mm2pt(m_Wochenplan.Bild[iID].Groesse.Height)));
                                     }
                                 }
                                 catch (Exception)
                                 {
                                     Tools.Journalize(sWort + "FAILED, " + m_Configuration.GrafikPfad + "---" + m_Wochenplan.Bild[iID].Dateiname + "\r\n");
-                                    oWinzling = oWinzling.Add(new Text(string.Format("{0} nicht lesbar", m_Wochenplan.Bild[iID].Dateiname))
+                                    oAbsatz = oAbsatz.Add(new Text(string.Format("{0} nicht lesbar", m_Wochenplan.Bild[iID].Dateiname))
                                                                          .SetFont(Font).SetFontSize(18).SetFontColor(ColorConstants.RED));
                                 }
                             }
@@ -651,7 +650,7 @@ namespace Wochenplan
                 {
                     // Plain text is added with a leading "\0", in the same way every line start
                     // was marked above.
-                    oWinzling = oWinzling.Add(new Text(string.Format("\0{0}", sZeile)));
+                    oAbsatz = oAbsatz.Add(new Text(string.Format("\0{0}", sZeile)));
                 }
             }
             return Zelle;
