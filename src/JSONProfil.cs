@@ -20,33 +20,33 @@ namespace Wochenplan
 		{
 			// Show packs the six column flags: bit 0 Lernbereich up to bit 5 Kontrolle, so all
 			// shown gives 63.
-			get => (Show).IsBitSet(0);
-			set => Show = (Show).SetBit(0, value);
+			get => Show.IsBitSet(0);
+			set => Show = Show.SetBit(0, value);
 		}
 		public bool ShowMedium
 		{
-			get => (Show).IsBitSet(1);
-			set => Show = (Show).SetBit(1, value);
+			get => Show.IsBitSet(1);
+			set => Show = Show.SetBit(1, value);
 		}
 		public bool ShowAufgaben
 		{
-			get => (Show).IsBitSet(2);
-			set => Show = (Show).SetBit(2, value);
+			get => Show.IsBitSet(2);
+			set => Show = Show.SetBit(2, value);
 		}
 		public bool ShowSozform
 		{
-			get => (Show).IsBitSet(3);
-			set => Show = (Show).SetBit(3, value);
+			get => Show.IsBitSet(3);
+			set => Show = Show.SetBit(3, value);
 		}
 		public bool ShowExtra
 		{
-			get => (Show).IsBitSet(4);
-			set => Show = (Show).SetBit(4, value);
+			get => Show.IsBitSet(4);
+			set => Show = Show.SetBit(4, value);
 		}
 		public bool ShowKontrolle
 		{
-			get => (Show).IsBitSet(5);
-			set => Show = (Show).SetBit(5, value);
+			get => Show.IsBitSet(5);
+			set => Show = Show.SetBit(5, value);
 		}
 
 		public string LabelLernbereich { get; set; }
@@ -70,7 +70,6 @@ namespace Wochenplan
 			if (!File.Exists(fileName))
 			{
 				Tools.Journalize($"Profil {fileName} nicht gefunden, neues Profil als Vorlage wird generiert");
-				var fi = new FileInfo(fileName);
 				Niveau = new List<JSONItem>()
 				{
 					new JSONItem() {Print = true, Symbol1 = KnownImage.Stern1x, Text = "Technik" },
@@ -79,7 +78,7 @@ namespace Wochenplan
 				};
 				// Takes the profile name from the file name without extension, e.g. "Profil1.wplp"
 				// gives "Profil1".
-				Name = Path.GetFileNameWithoutExtension(fi.Name);
+				Name = Path.GetFileNameWithoutExtension(fileName);
 				Format = "A4hoch";
 				FontName = "Times";
 				FontSize = 12;
