@@ -92,7 +92,7 @@ namespace Wochenplan
             this.flpBereichsLerninhalt.Size = new System.Drawing.Size(773, 100);
             this.flpBereichsLerninhalt.TabIndex = 11;
             this.flpBereichsLerninhalt.WrapContents = false;
-            this.flpBereichsLerninhalt.Resize += new System.EventHandler(this.flpLerninhalt_Resize);
+            this.flpBereichsLerninhalt.Resize += new System.EventHandler(this.flpBereichsLerninhalt_Resize);
             // 
             // CtrlLernbereich
             // 

@@ -58,7 +58,7 @@ namespace Wochenplan
             // Numbers are refreshed only after every item is in the panel.
             foreach (CtrlLerninhalt ctrl in flpBereichsLerninhalt.Controls)
                 ctrl.RefreshNo();
-            flpLerninhalt_Resize(this, null);
+            flpBereichsLerninhalt_Resize(this, null);
         }
 
         public void GetLernbereich(out JSONLernbereich Lernbereich)
@@ -100,7 +100,7 @@ namespace Wochenplan
             foreach (CtrlLerninhalt item in flpBereichsLerninhalt.Controls)
                 item.RefreshNo();
 
-            flpLerninhalt_Resize(this, null);
+            flpBereichsLerninhalt_Resize(this, null);
             Changed?.Invoke(this, this.No);
         }
 
@@ -118,7 +118,7 @@ namespace Wochenplan
                     ctrl.RefreshNo();
             }
 
-            flpLerninhalt_Resize(this, null);
+            flpBereichsLerninhalt_Resize(this, null);
             Changed?.Invoke(this, this.No);
         }
 
@@ -158,7 +158,7 @@ namespace Wochenplan
             Changed?.Invoke(this, No);
         }
 
-        private void flpLerninhalt_Resize(object sender, EventArgs e)
+        private void flpBereichsLerninhalt_Resize(object sender, EventArgs e)
         {
             SuspendLayout();
             for (int i = 0; i < flpBereichsLerninhalt.Controls.Count; i++)

@@ -283,7 +283,7 @@ namespace Wochenplan
     private Panel pnlMedium;
     private PictureBox pbMediumSymbol;
     private ComboBox cbbMediumSymbol;
-    private Panel panel3;
+    private Panel pnlAktionen;
     private PictureBox pbAdd;
     private PictureBox pbRecycle;
     private PictureBox pbInhaltDown;
@@ -334,7 +334,7 @@ namespace Wochenplan
       pbKontrolleSymbol2 = new PictureBox();
       pbKontrolleSymbol1 = new PictureBox();
       cbbKontrolleSymbol1 = new ComboBox();
-      panel3 = new Panel();
+      pnlAktionen = new Panel();
       pbAdd = new PictureBox();
       pbRecycle = new PictureBox();
       pbInhaltDown = new PictureBox();
@@ -352,7 +352,7 @@ namespace Wochenplan
       pnlKontrolle.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)pbKontrolleSymbol2).BeginInit();
       ((System.ComponentModel.ISupportInitialize)pbKontrolleSymbol1).BeginInit();
-      panel3.SuspendLayout();
+      pnlAktionen.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)pbAdd).BeginInit();
       ((System.ComponentModel.ISupportInitialize)pbRecycle).BeginInit();
       ((System.ComponentModel.ISupportInitialize)pbInhaltDown).BeginInit();
@@ -597,18 +597,18 @@ namespace Wochenplan
       cbbKontrolleSymbol1.TabIndex = 1;
       cbbKontrolleSymbol1.SelectedIndexChanged += ImageChanged;
       // 
-      // panel3
+      // pnlAktionen
       // 
-      panel3.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      panel3.Controls.Add(pbAdd);
-      panel3.Controls.Add(pbRecycle);
-      panel3.Controls.Add(pbInhaltDown);
-      panel3.Controls.Add(pbInhaltUp);
-      panel3.Location = new System.Drawing.Point(979, 0);
-      panel3.Margin = new Padding(0);
-      panel3.Name = "panel3";
-      panel3.Size = new System.Drawing.Size(85, 100);
-      panel3.TabIndex = 15;
+      pnlAktionen.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+      pnlAktionen.Controls.Add(pbAdd);
+      pnlAktionen.Controls.Add(pbRecycle);
+      pnlAktionen.Controls.Add(pbInhaltDown);
+      pnlAktionen.Controls.Add(pbInhaltUp);
+      pnlAktionen.Location = new System.Drawing.Point(979, 0);
+      pnlAktionen.Margin = new Padding(0);
+      pnlAktionen.Name = "pnlAktionen";
+      pnlAktionen.Size = new System.Drawing.Size(85, 100);
+      pnlAktionen.TabIndex = 15;
       // 
       // pbAdd
       // 
@@ -660,7 +660,7 @@ namespace Wochenplan
       AutoScaleMode = AutoScaleMode.Font;
       BackColor = System.Drawing.Color.Transparent;
       BorderStyle = BorderStyle.FixedSingle;
-      Controls.Add(panel3);
+      Controls.Add(pnlAktionen);
       Controls.Add(flpLerninhalt);
       Margin = new Padding(0);
       Name = "CtrlLerninhalt";
@@ -682,7 +682,7 @@ namespace Wochenplan
       pnlKontrolle.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)pbKontrolleSymbol2).EndInit();
       ((System.ComponentModel.ISupportInitialize)pbKontrolleSymbol1).EndInit();
-      panel3.ResumeLayout(false);
+      pnlAktionen.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)pbAdd).EndInit();
       ((System.ComponentModel.ISupportInitialize)pbRecycle).EndInit();
       ((System.ComponentModel.ISupportInitialize)pbInhaltDown).EndInit();
